@@ -1,0 +1,126 @@
+using System.IO;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class readjson : MonoBehaviour
+{
+    public static readjson _instance;
+
+    string JsonPath1;
+    string JsonPath2;
+    string JsonPath3;
+
+    DayRangeMessage dayrangeMessage;
+
+    public DayRangeMessage dayrangeMessagetemp1;
+    public DayRangeMessage dayrangeMessagetemp2;
+    public DayRangeMessage dayrangeMessagetemp3;
+
+
+
+    private void Awake()
+    {
+        _instance = this;
+    }
+    void Start()
+    {
+
+
+
+        // Joining a path with a file name never gives null, so these tests are fixed: the first
+        // branch always runs, and the data2 and data3 loads below never do.
+        if (Application.persistentDataPath + "data1.Json" != null)
+        {
+            // The file text is read and then thrown away.
+            StreamReader reader1 = new StreamReader(Application.persistentDataPath + "JsonData.Json");
+            reader1.ReadToEnd();
+            reader1.Close();
+            reader1.Dispose();
+
+        }
+        else 
+        {
+            TextAsset textAs = Resources.Load<TextAsset>("data1");
+            dayrangeMessagetemp1 = JsonUtility.FromJson<DayRangeMessage>(textAs.text);
+        }
+
+
+        if (Application.persistentDataPath + "data2.Json" == null)
+        {
+            TextAsset textAs = Resources.Load<TextAsset>("data2");
+            dayrangeMessagetemp2 = JsonUtility.FromJson<DayRangeMessage>(textAs.text);
+        }
+        if (Application.persistentDataPath + "data3.Json" == null)
+        {
+            TextAsset textAs = Resources.Load<TextAsset>("data3");
+            dayrangeMessagetemp3 = JsonUtility.FromJson<DayRangeMessage>(textAs.text);
+        }
+    }
+
+    //读取数据
+    public void ReadJson()
+    {
+
+
+        string JsonPath1 = "data1";//Json文件存储路径  
+        string JsonPath2 = "data2";//Json文件存储路径  
+        string JsonPath3 = "data3";//Json文件存储路径  
+
+        TextAsset textAs = Resources.Load<TextAsset>(JsonPath1);
+        TextAsset textAs2 = Resources.Load<TextAsset>(JsonPath2);
+        TextAsset textAs3 = Resources.Load<TextAsset>(JsonPath3);
+
+
+        dayrangeMessagetemp1 = JsonUtility.FromJson<DayRangeMessage>(textAs.text);
+        dayrangeMessagetemp2 = JsonUtility.FromJson<DayRangeMessage>(textAs2.text);
+        dayrangeMessagetemp3 = JsonUtility.FromJson<DayRangeMessage>(textAs3.text);
+
+    }
+
+    void Update()
+    {
+        
+    }
+
+    //清楚当前数据
+    public void deljson()
+    {
+        // Fresh save values: full stats, no money, and every bin and bag field set to "0".
+        dayrangeMessage = new DayRangeMessage();
+        dayrangeMessage.name = "";
+        dayrangeMessage.hp = 100;
+        dayrangeMessage.hungry = 100;
+        dayrangeMessage.water = 100;
+        dayrangeMessage.money = 0;
+        dayrangeMessage.bagdata = "0";
+        dayrangeMessage.today = 20210309;
+        dayrangeMessage.lajixiang1 = "0";
+        dayrangeMessage.lajixiang2 = "0";
+        dayrangeMessage.lajixiang3 = "0";
+        dayrangeMessage.lajixiang4 = "0";
+        dayrangeMessage.lajitong1 = "0";
+        dayrangeMessage.lajitong2 = "0";
+        dayrangeMessage.lajitong3 = "0";
+        dayrangeMessage.lajitong4 = "0";
+        dayrangeMessage.lajitong5 = "0";
+        dayrangeMessage.lajitong6 = "0";
+
+        string JsonString = JsonUtility.ToJson(dayrangeMessage, true);
+        //write file
+        if (PlayerPrefs.GetInt("data") == 1)
+        {
+            File.WriteAllText(JsonPath1, JsonString);
+            
+        }
+        else if (PlayerPrefs.GetInt("data") == 2)
+        {
+            File.WriteAllText(JsonPath2, JsonString);
+        }
+        else if (PlayerPrefs.GetInt("data") == 3)
+        {
+            File.WriteAllText(JsonPath3, JsonString);
+        }
+
+
+    }
+}
