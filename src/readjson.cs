@@ -24,6 +24,10 @@ public class readjson : MonoBehaviour
     }
     void Start()
     {
+        // deljson writes the slot files that ReadJson loads.
+        JsonPath1 = Application.dataPath + "/Resources/data1.json";
+        JsonPath2 = Application.dataPath + "/Resources/data2.json";
+        JsonPath3 = Application.dataPath + "/Resources/data3.json";
 
 
 
