@@ -33,7 +33,7 @@ public static class Program
         if (w.Length == 0) return;
         if (w[0] == "wait")
         {
-            for (float t = 0; t < float.Parse(w[1], CultureInfo.InvariantCulture); t += frameTime) Engine.Frame(frameTime);
+            for (int n = (int)Math.Round(Number(w[1]) / frameTime); n > 0; n--) Engine.Frame(frameTime);
             return;
         }
         if (w[0] == "show")
