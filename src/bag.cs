@@ -95,14 +95,14 @@ public class bag : MonoBehaviour
     void show()
     {
         int weight = 0;
-        string list = "";
+        List<string> list = new List<string>();
         foreach (KeyValuePair<int, int> item in items)
         {
             ObjectInfo info = propinfo._instance.GetObjectInfoById(item.Key);
             weight += info.weight * item.Value;
-            list += info.name + " x" + item.Value + "\n";
+            list.Add(info.name + " x" + item.Value);
         }
         weightnum.text = weight.ToString();
-        itemlist.text = list;
+        itemlist.text = string.Join("\n", list);
     }
 }
