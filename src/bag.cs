@@ -32,7 +32,6 @@ public class bag : MonoBehaviour
     void Start()
     {
         show();
-        showmoney();
     }
 
     // The money is re-read each frame, as the shop does: addmoney calls showmoney before it

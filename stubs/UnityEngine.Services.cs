@@ -98,11 +98,12 @@ namespace UnityEngine
         public static Object Load(string path, Type type)
         {
             if (type.IsAssignableFrom(typeof(GameObject)) && prefabs.TryGetValue(path, out var prefab)) return prefab;
+            if (type.IsAssignableFrom(typeof(Sprite)) && sprites.TryGetValue(path, out var sprite)) return sprite;
             string dir = Path.Combine(Application.dataPath, "Resources", Path.GetDirectoryName(path));
             string file = Directory.Exists(dir) ? Directory.GetFiles(dir, Path.GetFileName(path) + ".*").FirstOrDefault() : null;
             if (file == null) return null;
             string name = Path.GetFileNameWithoutExtension(file);
-            if (file.EndsWith(".png")) return type.IsAssignableFrom(typeof(Sprite)) ? sprites.TryGetValue(path, out var s) ? s : sprites[path] = new Sprite { name = name } : null;
+            if (file.EndsWith(".png")) return type.IsAssignableFrom(typeof(Sprite)) ? sprites[path] = new Sprite { name = name } : null;
             return type.IsAssignableFrom(typeof(TextAsset)) ? new TextAsset { name = name, text = System.IO.File.ReadAllText(file) } : null;
         }
     }
