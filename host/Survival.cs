@@ -118,6 +118,7 @@ static class Survival
         b.moneynum = Text(panel.bag, "money", "0");
         b.itemlist = Text(panel.bag, "list");
         Button(panel.bag, "close", panel.closeBag);
+        Eat(panel.bag, b);
 
         var stick = Go("joystick", canvas);
         stick.transform.localPosition = new Vector3(200, 200, 0);
@@ -193,6 +194,19 @@ static class Survival
         }
         Button(shop.gameObject, "close", shop.close);
         return shop.gameObject;
+    }
+
+    // An eat button for each food item of the table, named by its id.
+    static void Eat(GameObject panel, bag b)
+    {
+        var eat = Go("eat", panel);
+        foreach (string line in Resources.Load<TextAsset>("objectsInfoList").text.Split('\n'))
+        {
+            string[] w = line.Split(',');
+            if (w[4] != "food") continue;
+            int id = int.Parse(w[0]);
+            Button(eat, w[0], () => b.eat(id));
+        }
     }
 
     // Child 0 money (amount at child 4), child 1 an item (icon at child 0), child 2 nothing.

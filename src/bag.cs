@@ -74,6 +74,42 @@ public class bag : MonoBehaviour
         }
     }
 
+    //吃东西
+    public void eat(int id)
+    {
+        int had;
+        if (!items.TryGetValue(id, out had))
+        {
+            return;
+        }
+        ObjectInfo info = propinfo._instance.GetObjectInfoById(id);
+        if (info.type != ObjectType.food)
+        {
+            return;
+        }
+        if (had == 1)
+        {
+            items.Remove(id);
+        }
+        else
+        {
+            items[id] = had - 1;
+        }
+        save();
+        if (info.hp != 0)
+        {
+            playgame._instance.addhp(info.hp);
+        }
+        if (info.hungry != 0)
+        {
+            playgame._instance.addhungry(info.hungry);
+        }
+        if (info.thirsty != 0)
+        {
+            playgame._instance.addwater(info.thirsty);
+        }
+    }
+
     public void showmoney()
     {
         moneynum.text = PlayerPrefs.GetInt("money", 0).ToString();

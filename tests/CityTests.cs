@@ -286,6 +286,24 @@ public class CityTests
     }
 
     [Fact]
+    public void EatingFoodAddsItsValuesAndOnlyFoodHeldIsEaten()
+    {
+        Continue(Slot("阿明", 100, 60, 90, 0, "101:2,102:1,110:1"));
+        Do("click Canvas/bag/eat/101");
+        Assert.Equal(80, playgame._instance.hungry);
+        Assert.Equal("101:1,102:1,110:1", PlayerPrefs.GetString("bagdata"));
+        Assert.False(Shown("Canvas/hp100"));
+        Do("click Canvas/bag/eat/102");
+        Assert.Equal(100, playgame._instance.water);
+        Assert.True(Shown("Canvas/water100"));
+        Assert.Equal("101:1,110:1", PlayerPrefs.GetString("bagdata"));
+        Assert.Equal("2", Text("Canvas/bag/weight"));
+        Do("call Canvas/bag eat 110", "click Canvas/bag/eat/102");
+        Assert.Equal("101:1,110:1", PlayerPrefs.GetString("bagdata"));
+        Assert.Equal(80, playgame._instance.hungry);
+    }
+
+    [Fact]
     public void DailyRewardGivesTwoThenTomorrow()
     {
         NewGame();
