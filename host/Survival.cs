@@ -1,6 +1,7 @@
 // The survival game's scenes "Main", "game" and "GameOver" and its prefabs, built with what the
 // scripts look up and are handed, wired as the editor would.
 using System.Collections.Generic;
+using System.Linq;
 using DigitalRuby.PyroParticles;
 using UnityEngine;
 using UnityEngine.UI;
@@ -118,7 +119,7 @@ static class Survival
         b.moneynum = Text(panel.bag, "money", "0");
         b.itemlist = Text(panel.bag, "list");
         Button(panel.bag, "close", panel.closeBag);
-        Eat(panel.bag, b);
+        Eat(panel.bag, b, info.objectsInfoListText);
 
         var stick = Go("joystick", canvas);
         stick.transform.localPosition = new Vector3(200, 200, 0);
@@ -136,7 +137,7 @@ static class Survival
         dlg.clickbtn1 = Text(Button(dlg.dialogpanel, "btn1", dlg.clickBtn).gameObject, "Text");
         dlg.clickbtn2 = Text(Button(dlg.dialogpanel, "btn2", dlg.clickBtn).gameObject, "Text");
         Button(dlg.dialogpanel, "close", dlg.closedialog);
-        dlg.shoppanel = Shop(canvas);
+        dlg.shoppanel = Shop(canvas, info.objectsInfoListText);
         dlg.qitaopanel = Result(canvas);
         Daily(canvas);
         Online(canvas);
@@ -171,15 +172,17 @@ static class Survival
         return notice;
     }
 
+    // The item table's rows, each split into its fields.
+    static IEnumerable<string[]> Rows(TextAsset table) => table.text.Split('\n').Select(line => line.Split(','));
+
     // A row for each food and lottery item of the table, named by its id.
-    static GameObject Shop(GameObject canvas)
+    static GameObject Shop(GameObject canvas, TextAsset table)
     {
         var shop = Go("shop", canvas, false).AddComponent<shop>();
         shop.moneynum = Text(shop.gameObject, "money");
         shop.content = Go("content", shop.gameObject);
-        foreach (string line in Resources.Load<TextAsset>("objectsInfoList").text.Split('\n'))
+        foreach (string[] w in Rows(table))
         {
-            string[] w = line.Split(',');
             if (w[4] == "waste") continue;
             var item = Go(w[0], shop.content).AddComponent<shopitem>();
             item.item = item.gameObject;
@@ -197,12 +200,11 @@ static class Survival
     }
 
     // An eat button for each food item of the table, named by its id.
-    static void Eat(GameObject panel, bag b)
+    static void Eat(GameObject panel, bag b, TextAsset table)
     {
         var eat = Go("eat", panel);
-        foreach (string line in Resources.Load<TextAsset>("objectsInfoList").text.Split('\n'))
+        foreach (string[] w in Rows(table))
         {
-            string[] w = line.Split(',');
             if (w[4] != "food") continue;
             int id = int.Parse(w[0]);
             Button(eat, w[0], () => b.eat(id));
