@@ -260,8 +260,8 @@ public class DiaLogManager : MonoBehaviour
     //刷新
     public void shuaxin()
     {
-        // Makes the current NPC available again at once. A reset already queued by Update still
-        // fires later.
+        // Makes the current NPC available again at once and drops its queued reset, so the next
+        // talk waits the full 300 s.
         if (player._instance.coller.tag == "gentleman")
         {
             gentlemanstate = true;
@@ -290,6 +290,7 @@ public class DiaLogManager : MonoBehaviour
         {
             beautywomanstate = true;
         }
+        CancelInvoke(player._instance.coller.tag + "statetrue");
         closedialog();
     }
 
@@ -323,7 +324,7 @@ public class DiaLogManager : MonoBehaviour
             bag._instance.sellwaste();
             closedialog();
         }
-        else if(btntext == "先生，请施舍给我点饭钱吧！")
+        else if(btntext == "先生，请施舍给我点饭钱吧！" || btntext == "先生，可怜可怜我把！")
         {
             // Random.Range with ints excludes the max: a is 1..10 and p is 10..19. So there is a
             // 30% chance of money, otherwise nothing.
@@ -400,10 +401,10 @@ public class DiaLogManager : MonoBehaviour
             }
             closedialog();
         }
-        else if (btntext == "打劫，快点把身上的东西交出来。")
+        else if (btntext == "打劫，快点把身上的东西交出来。" || btntext == "老东西把钱交出来")
         {
-            // Shared by youngwoman, workman and beautywoman: 50% money of 5..10, otherwise
-            // nothing. It never costs hp.
+            // Shared by youngwoman, workman, beautywoman and gentleman: 50% money of 5..10,
+            // otherwise nothing. It never costs hp.
             int a = UnityEngine.Random.Range(1, 11);
             int p = UnityEngine.Random.Range(5, 11);
             if (a <= 5)

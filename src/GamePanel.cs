@@ -36,12 +36,12 @@ public class GamePanel : MonoBehaviour {
     //实时更新血量
     void showhp()
     {
-        // Uses integer division and i <= hpnums, so pip 0 stays lit even at hp 0..9. Example: hp
-        // 35 gives hpnums 3, so pips 0..3 (four) are lit.
+        // Uses integer division and i <= hpnums, so pip 0 stays lit at hp 1..9 and none at 0.
+        // Example: hp 35 gives hpnums 3, so pips 0..3 (four) are lit.
         int hpnums = playgame._instance.hp/10;
         for (int i = 0; i <= 9; i++)
         {
-            if(i <= hpnums)
+            if(i <= hpnums && playgame._instance.hp > 0)
             {
                 hpnum.transform.GetChild(i).transform.GetChild(0).gameObject.SetActive(true);
             }
@@ -55,8 +55,7 @@ public class GamePanel : MonoBehaviour {
     void showhungry()
     {
         int hpnums = playgame._instance.hungry / 10;
-        // A value of 0 clears every pip. Any value from 1..9 still lights pip 0. hp has no such
-        // check.
+        // A value of 0 clears every pip. Any value from 1..9 still lights pip 0.
         if(playgame._instance.hungry == 0)
         {
             for (int i = 0; i <= 9; i++)

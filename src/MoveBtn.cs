@@ -181,10 +181,10 @@ public class MoveBtn : MonoBehaviour,IBeginDragHandler,IDragHandler, IEndDragHan
 
 
         // 获取相机正方向的z 和x 乘以 输入系统的数值
-        Vector3 dirction = new Vector3(horizontal, 0, vertical);
+        Vector3 dirction = new Vector3(transform.localPosition.x, 0, transform.localPosition.y);
 
-        // Stick input is turned into camera space and flattened, so "up" walks away from the
-        // camera; an exactly centred knob gives a zero vector for LookRotation.
+        // The knob's new offset is turned into camera space and flattened, so "up" walks away
+        // from the camera; an exactly centred knob gives a zero vector for LookRotation.
         dirction = Camera.main.transform.TransformDirection(dirction);
         dirction.y = 0;
         player.transform.rotation = Quaternion.LookRotation(dirction);

@@ -21,12 +21,16 @@ public class UIData : MonoBehaviour
     // Start is called before the first frame update
     void Awake()
     {
-        // Only the first instance is kept alive across scene loads. Later copies stay in their
-        // scene and do not replace _Instance.
+        // Only the first instance is kept alive across scene loads. Later copies are destroyed
+        // and do not replace _Instance.
         if (_Instance == null)//static object _instance,挂载了这个脚本的对象
         {
             DontDestroyOnLoad(this.gameObject);
             _Instance = this;
+        }
+        else
+        {
+            Destroy(this.gameObject);
         }
         print("awake");
     }

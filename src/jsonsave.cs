@@ -57,7 +57,7 @@ public class jsonsave : MonoBehaviour
     {
         // The save reflects only values already written to PlayerPrefs.
         InitJsonData();
-        FileInfo fileinfo = new FileInfo(Application.persistentDataPath + "data1.Json");
+        FileInfo fileinfo = new FileInfo(Application.persistentDataPath + "/data1.Json");
 
         //调用Unity自带的Json工具类，转化为Json形式的字串
         string data = JsonUtility.ToJson(dayrangeMessage, true);

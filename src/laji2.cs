@@ -53,14 +53,13 @@ public class laji2 : MonoBehaviour
     public void showoldlaji()
     {
         
-        // Same "ids|flags|text" layout as laji, but only the first 32 entries are read, while the
-        // grid here draws from 12 cells.
+        // Same "ids|flags|text" layout as laji, with one entry for each of the 12 cells.
         string[] lajidata = PlayerPrefs.GetString(player._instance.coller.tag).Split('|');
         string[] image1 =lajidata[0].Split(',');
         string[] image2=lajidata[1].Split(',');
         string currxiangxj = lajidata[2];
         currxj.text=currxiangxj;
-        for (int i = 0; i < 32; i++)
+        for (int i = 0; i < 12; i++)
         {
             
             // A 0 id leaves the cell empty. 5 restores the marker sprite, and any other value is

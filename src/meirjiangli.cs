@@ -16,7 +16,7 @@ public class meirjiangli : MonoBehaviour
     {
         // The date is built as yyyyMMdd digits, e.g. 2021, 03, 09 becomes 20210309, to compare
         // with the stored "today".
-        string[] a = DateTime.Now.ToString("yyyy:MM:dd").Split(':');
+        string[] a = DateTime.Now.ToString("yyyy:MM:dd", System.Globalization.CultureInfo.InvariantCulture).Split(':');
         string b = a[0] + a[1] + a[2];
 
         print("当前日期" + b);

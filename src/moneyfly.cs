@@ -13,8 +13,8 @@ public class moneyfly : MonoBehaviour
     void Start()
     {
         monetfly1();
-        // The coins start 0.3 s apart. Each call schedules Des at +1.2 s, so the first Des, at 1.2
-        // s, removes the object before the later coins finish.
+        // The coins start 0.3 s apart. Each call moves Des to 1.2 s after its coin, so the object
+        // goes at 1.8 s, once the last coin is done.
         this.Invoke("monetfly2", 0.3f);
         this.Invoke("monetfly3", 0.6f);
         
@@ -29,11 +29,13 @@ public class moneyfly : MonoBehaviour
     public void monetfly2()
     {
         fly2.transform.GetComponent<Animation>().Play("getmoney");
+        this.CancelInvoke("Des");
         this.Invoke("Des", 1.2f);
     }
     public void monetfly3()
     {
         fly3.transform.GetComponent<Animation>().Play("getmoney");
+        this.CancelInvoke("Des");
         this.Invoke("Des", 1.2f);
     }
 

@@ -31,13 +31,12 @@ public class readjson : MonoBehaviour
 
 
 
-        // Joining a path with a file name never gives null, so these tests are fixed: the first
-        // branch always runs, and the data2 and data3 loads below never do.
-        if (Application.persistentDataPath + "data1.Json" != null)
+        // Slot 1 comes from the snapshot that jsonsave writes, when there is one, else from
+        // Resources; slots 2 and 3 come from Resources while the data folder has no such file.
+        if (File.Exists(Application.persistentDataPath + "/data1.Json"))
         {
-            // The file text is read and then thrown away.
-            StreamReader reader1 = new StreamReader(Application.persistentDataPath + "JsonData.Json");
-            reader1.ReadToEnd();
+            StreamReader reader1 = new StreamReader(Application.persistentDataPath + "/data1.Json");
+            dayrangeMessagetemp1 = JsonUtility.FromJson<DayRangeMessage>(reader1.ReadToEnd());
             reader1.Close();
             reader1.Dispose();
 
@@ -49,12 +48,12 @@ public class readjson : MonoBehaviour
         }
 
 
-        if (Application.persistentDataPath + "data2.Json" == null)
+        if (!File.Exists(Application.persistentDataPath + "/data2.Json"))
         {
             TextAsset textAs = Resources.Load<TextAsset>("data2");
             dayrangeMessagetemp2 = JsonUtility.FromJson<DayRangeMessage>(textAs.text);
         }
-        if (Application.persistentDataPath + "data3.Json" == null)
+        if (!File.Exists(Application.persistentDataPath + "/data3.Json"))
         {
             TextAsset textAs = Resources.Load<TextAsset>("data3");
             dayrangeMessagetemp3 = JsonUtility.FromJson<DayRangeMessage>(textAs.text);

@@ -34,7 +34,7 @@ public class unlocking : MonoBehaviour
             moveToLeft = true;
         }
 
-        son.position += (moveToLeft ? Vector3.left : Vector3.right) * Time.deltaTime*speed;
+        son.localPosition += (moveToLeft ? Vector3.left : Vector3.right) * Time.deltaTime*speed;
 
     }
 

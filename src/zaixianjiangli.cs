@@ -26,7 +26,7 @@ public class zaixianjiangli : MonoBehaviour {
     // Use this for initialization
     void Start () {
         // Joining yyyy, MM and dd gives an eight-digit yyyyMMdd number, which fits in an int.
-        string[] datestr = System.DateTime.Now.ToString("yyyy:MM:dd").Split(':');
+        string[] datestr = System.DateTime.Now.ToString("yyyy:MM:dd", System.Globalization.CultureInfo.InvariantCulture).Split(':');
 
         string today = datestr[0] + datestr[1] + datestr[2];
         print("当前日期" + today);

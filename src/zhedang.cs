@@ -25,7 +25,7 @@ public class zhedang :MonoBehaviour,IPointerClickHandler
 
         // The sprite named "5" is the hurt item: it costs 3 hp and takes one from the panel's
         // counter instead of giving an item.
-        if (transform.parent.GetChild(0).GetComponent<Image>().sprite.name == "5")
+        if (transform.parent.GetChild(0).GetComponent<Image>().sprite?.name == "5")
         {
             //拿到名字 发现是十斤，hp -3
             if (transform.parent.parent.parent.name== "laji1(Clone)")
@@ -43,7 +43,7 @@ public class zhedang :MonoBehaviour,IPointerClickHandler
             }
                 playgame._instance.addhp(-3);
         }
-        else if (transform.parent.GetChild(0).GetComponent<Image>().sprite.name == null)
+        else if (transform.parent.GetChild(0).GetComponent<Image>().sprite == null)
         {
             print("空");
         }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using DigitalRuby.PyroParticles;
@@ -55,7 +56,7 @@ public class CityTests
     [Fact]
     public void AutosaveWritesTheSlotStringAndTheJsonSnapshot()
     {
-        string json = Application.persistentDataPath + "data1.Json";
+        string json = Application.persistentDataPath + "/data1.Json";
         File.Delete(json);
         NewGame("小明");
         Do("call playgame addmoney 7", "wait 3");
@@ -157,6 +158,10 @@ public class CityTests
         Do("click Canvas/laji2(Clone)/close");
         Assert.Equal(3, PlayerPrefs.GetString("lajitong4").Split('|').Length);
         Assert.Equal("0", PlayerPrefs.GetString("lajitong3"));
+        string saved = PlayerPrefs.GetString("lajitong4");
+        Do("click Canvas/attack1", "wait 0.3", "click Canvas/laji2(Clone)/close");
+        Assert.DoesNotContain("Exception", log.ToString());
+        Assert.Equal(saved, PlayerPrefs.GetString("lajitong4"));
     }
 
     [Fact]
@@ -193,6 +198,14 @@ public class CityTests
         Assert.False(DiaLogManager._instance.youngwomanstate);
         Do("wait 300");
         Assert.True(DiaLogManager._instance.youngwomanstate);
+
+        Do("leave city/youngwoman", "enter city/gentleman");
+        foreach (string btn in new[] { "btn1", "btn2" })
+        {
+            DiaLogManager._instance.gentlemanstate = true;
+            Do("click Canvas/attack2", "click Canvas/dialog/" + btn);
+            Assert.False(Shown("Canvas/dialog"));
+        }
     }
 
     [Fact]
@@ -327,7 +340,11 @@ public class CityTests
     [Fact]
     public void OnlineRewardsComeInTurnAfterTheirCountdowns()
     {
+        var culture = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+        culture.DateTimeFormat.TimeSeparator = ".";
+        CultureInfo.CurrentCulture = culture;
         NewGame();
+        CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         Assert.False(At("Canvas/online").GetComponent<Button>().interactable);
         Do("wait 10");
         Assert.True(At("Canvas/online").GetComponent<Button>().interactable);
@@ -392,6 +409,13 @@ public class CityTests
         Assert.True(Shown("Canvas/lock/lost"));
         Do("wait 1.1");
         Assert.Null(At("Canvas/lock"));
+
+        NewGame();
+        At("Canvas").transform.localScale = new Vector3(0.5f, 0.5f, 1);
+        son = At("Canvas/lock/slider").transform;
+        son.localPosition = Vector3.zero;
+        Do("wait 0.2");
+        Assert.InRange(System.Math.Abs(son.localPosition.x), 95, 105);
     }
 
     class Handler : ICollisionHandler

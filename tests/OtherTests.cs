@@ -27,8 +27,16 @@ public class OtherTests
     public void ReadJsonLoadsTheSlotFilesThatDelJsonWrites()
     {
         Start();
+        string snapshot = Application.persistentDataPath + "/data1.Json";
+        File.WriteAllText(snapshot, JsonUtility.ToJson(new DayRangeMessage { hp = 42 }, true));
         var json = new GameObject("json").AddComponent<readjson>();
         Do("wait 0.1");
+        Assert.Equal(42, json.dayrangeMessagetemp1.hp);
+        Assert.Equal(100, json.dayrangeMessagetemp3.hp);
+        File.Delete(snapshot);
+        var fresh = new GameObject("fresh").AddComponent<readjson>();
+        Do("wait 0.1");
+        Assert.Equal(100, fresh.dayrangeMessagetemp1.hp);
         string file = Application.dataPath + "/Resources/data2.json";
         File.WriteAllText(file, File.ReadAllText(file).Replace("\"hp\": 100", "\"hp\": 5"));
         json.ReadJson();
