@@ -340,11 +340,12 @@ public class CityTests
     [Fact]
     public void OnlineRewardsComeInTurnAfterTheirCountdowns()
     {
-        var culture = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+        var before = CultureInfo.CurrentCulture;
+        var culture = (CultureInfo)before.Clone();
         culture.DateTimeFormat.TimeSeparator = ".";
         CultureInfo.CurrentCulture = culture;
         NewGame();
-        CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+        CultureInfo.CurrentCulture = before;
         Assert.False(At("Canvas/online").GetComponent<Button>().interactable);
         Do("wait 10");
         Assert.True(At("Canvas/online").GetComponent<Button>().interactable);
