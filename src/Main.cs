@@ -181,8 +181,8 @@ public class Main : MonoBehaviour
 
         // Banned words come from a comma-separated text asset. An empty entry, such as one made by
         // a trailing comma, would match every name.
-        string[] dataarr = objectsInfoListText.text.Split(',');
-        foreach(string str in dataarr)
+        string[] words = objectsInfoListText.text.Split(',');
+        foreach(string str in words)
         {
             // Only the first banned word found is masked before returning. Setting playname.text
             // may raise namechange again and mask the next one.
@@ -190,20 +190,17 @@ public class Main : MonoBehaviour
             {
                 
                 print("包含屏蔽字"+ nametext.text.Contains(str));
-                int num = str.Length;
-                string newdatastr = "";
+                string mask = "";
 
                 // The mask is one '*' per character, so a 3-letter word becomes "***".
-                for(int i = 1; i <= num; i++)
+                for(int i = 1; i <= str.Length; i++)
                 {
-                    newdatastr += "*";
+                    mask += "*";
                 }
 
-                string data1 = nametext.text;
-                
-                data1=data1.Replace(str, newdatastr);
-                print("包含屏蔽字2"+data1);
-                playname.text = data1;
+                string masked = nametext.text.Replace(str, mask);
+                print("包含屏蔽字2"+masked);
+                playname.text = masked;
 
                 return;
             }
@@ -233,9 +230,9 @@ public class Main : MonoBehaviour
             return;
         }
 
-        string[] dataarr = objectsInfoListText.text.Split(',');
-        bool isyou = true;
-        foreach(string str in dataarr)
+        string[] words = objectsInfoListText.text.Split(',');
+        bool allowed = true;
+        foreach(string str in words)
         {
             print(nametext.text.Contains(str));
             // All words are checked. Any match shows the notice and blocks starting, though the
@@ -246,12 +243,12 @@ public class Main : MonoBehaviour
                 print("==========="+str);
                 mingan.SetActive(true);
                 Invoke("closemingantxt", 1f);
-                isyou=false;
+                allowed=false;
             }
         }
 
 
-        if(isyou)
+        if(allowed)
         {
             contine();
             // The typed name is written after contine so it replaces the slot's stored name.
