@@ -11,7 +11,7 @@ public class laji : MonoBehaviour
     public GameObject gridList;
     public List<lajiGrid> itemGridList = new List<lajiGrid>();
     public List<int> mNumberList = new List<int>();
-    private int rangeNubers;
+    private int drawnCell;
     public Text currxj;
 
     public string lajixiangdata1 = "";
@@ -56,40 +56,39 @@ public class laji : MonoBehaviour
         // Saved format is "ids|cover flags|text". Each list holds 32 comma-terminated entries, so
         // Split gives 33 parts with an empty last one that the loop never reads.
         string[] lajidata = PlayerPrefs.GetString(player._instance.coller.tag).Split('|');
-        string[] image1 =lajidata[0].Split(',');
-        string[] image2=lajidata[1].Split(',');
-        string currxiangxj = lajidata[2];
+        string[] ids =lajidata[0].Split(',');
+        string[] covers=lajidata[1].Split(',');
         for (int i = 0; i < 32; i++)
         {
             print(i);
-            int data1 = int.Parse(image1[i]);
+            int id = int.Parse(ids[i]);
             // An id of 0 means an empty cell, so its sprite is left as the prefab set it.
-            if (data1 != 0)
+            if (id != 0)
             {
                 // Id 5 is the marker cell. It only gets the image/5 sprite, and its id field stays
                 // at the default.
-                if(data1==5)
+                if(id==5)
                 {
                     Sprite image = Resources.Load("image/5", typeof(Sprite)) as Sprite;
                     itemGridList[i].transform.GetChild(0).GetComponent<Image>().sprite = image;
                 }
                 else
                 {
-                    itemGridList[i].SetIconName(data1);
-                    itemGridList[i].id = data1;
+                    itemGridList[i].SetIconName(id);
+                    itemGridList[i].id = id;
                 }
             }
             
-            int data2 = int.Parse(image2[i]);
+            int cover = int.Parse(covers[i]);
             // A flag of 1 hides the cover child (child 1) of that cell. The flag is stored back
             // either way so the next save writes it out unchanged.
-            if(data2==1)
+            if(cover==1)
             {
                 itemGridList[i].closezdimage();
             }
-            itemGridList[i].zedangimage = data2;
+            itemGridList[i].zedangimage = cover;
         }
-        currxj.text=currxiangxj;
+        currxj.text=lajidata[2];
 
     }
 
@@ -102,12 +101,12 @@ public class laji : MonoBehaviour
         {
             
             rangeNumber();
-            if (!mNumberList.Contains(rangeNubers))
+            if (!mNumberList.Contains(drawnCell))
             {
-                mNumberList.Add(rangeNubers);
-                print(rangeNubers);
+                mNumberList.Add(drawnCell);
+                print(drawnCell);
                 Sprite image = Resources.Load("image/5", typeof(Sprite)) as Sprite;
-                gridList.transform.GetChild(rangeNubers).transform.GetChild(0).GetComponent<Image>().sprite = image;
+                gridList.transform.GetChild(drawnCell).transform.GetChild(0).GetComponent<Image>().sprite = image;
             }
         }
     }
@@ -115,7 +114,7 @@ public class laji : MonoBehaviour
     {
         // The int overload of Random.Range excludes the max, so this gives 0..31, matching the
         // 32-cell grid.
-        rangeNubers = UnityEngine.Random.Range(0, 32);
+        drawnCell = UnityEngine.Random.Range(0, 32);
     }
 
     /// <summary>
@@ -168,10 +167,10 @@ public class laji : MonoBehaviour
         PlayerPrefs.SetString(player._instance.coller.tag, "0");
         // The replacement is created from the "laji1" prefab and placed at the Canvas centre
         // before this copy is destroyed.
-        GameObject lajiObj2 = (GameObject)Instantiate(Resources.Load("laji1", typeof(GameObject)));
+        GameObject lajiObj = (GameObject)Instantiate(Resources.Load("laji1", typeof(GameObject)));
         GameObject canvasObj = GameObject.Find("Canvas");
-        lajiObj2.transform.SetParent(canvasObj.transform);
-        lajiObj2.transform.localPosition = Vector3.zero;
+        lajiObj.transform.SetParent(canvasObj.transform);
+        lajiObj.transform.localPosition = Vector3.zero;
         Destroy(this.transform.gameObject);
         
 

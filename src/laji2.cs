@@ -11,7 +11,7 @@ public class laji2 : MonoBehaviour
     public GameObject gridList;
     public List<lajiGrid> itemGridList = new List<lajiGrid>();
     public List<int> mNumberList = new List<int>();
-    private int rangeNubers;
+    private int drawnCell;
     public Text currxj;
 
     public string lajixiangdata1 = "";
@@ -55,37 +55,36 @@ public class laji2 : MonoBehaviour
         
         // Same "ids|flags|text" layout as laji, with one entry for each of the 12 cells.
         string[] lajidata = PlayerPrefs.GetString(player._instance.coller.tag).Split('|');
-        string[] image1 =lajidata[0].Split(',');
-        string[] image2=lajidata[1].Split(',');
-        string currxiangxj = lajidata[2];
-        currxj.text=currxiangxj;
+        string[] ids =lajidata[0].Split(',');
+        string[] covers=lajidata[1].Split(',');
+        currxj.text=lajidata[2];
         for (int i = 0; i < 12; i++)
         {
             
             // A 0 id leaves the cell empty. 5 restores the marker sprite, and any other value is
             // looked up through SetIconName.
-            int data1 = int.Parse(image1[i]);
-            if (data1 != 0)
+            int id = int.Parse(ids[i]);
+            if (id != 0)
             {
-                if(data1==5)
+                if(id==5)
                 {
                     Sprite image = Resources.Load("image/5", typeof(Sprite)) as Sprite;
                     itemGridList[i].transform.GetChild(0).GetComponent<Image>().sprite = image;
                 }
                 else
                 {
-                    itemGridList[i].SetIconName(data1);
-                    itemGridList[i].id = data1;
+                    itemGridList[i].SetIconName(id);
+                    itemGridList[i].id = id;
                 }
                 
             }
             
-            int data2 = int.Parse(image2[i]);
-            if(data2==1)
+            int cover = int.Parse(covers[i]);
+            if(cover==1)
             {
                 itemGridList[i].closezdimage();
             }
-            itemGridList[i].zedangimage = data2;
+            itemGridList[i].zedangimage = cover;
         }
 
 
@@ -133,19 +132,19 @@ public class laji2 : MonoBehaviour
         {
             
             rangeNumber();
-            if (!mNumberList.Contains(rangeNubers))
+            if (!mNumberList.Contains(drawnCell))
             {
-                mNumberList.Add(rangeNubers);
-                print(rangeNubers);
+                mNumberList.Add(drawnCell);
+                print(drawnCell);
                 Sprite image = Resources.Load("image/5", typeof(Sprite)) as Sprite;
-                gridList.transform.GetChild(rangeNubers).transform.GetChild(0).GetComponent<Image>().sprite = image;
+                gridList.transform.GetChild(drawnCell).transform.GetChild(0).GetComponent<Image>().sprite = image;
             }
         }
     }
     public void rangeNumber()
     {
         // The max is exclusive, so this gives cells 0..11.
-        rangeNubers = UnityEngine.Random.Range(0, 12);
+        drawnCell = UnityEngine.Random.Range(0, 12);
     }
 
     public void shuaxin()
@@ -159,10 +158,10 @@ public class laji2 : MonoBehaviour
     {
         // Setting "0" makes the respawned laji2 prefab roll a new grid.
         PlayerPrefs.SetString(player._instance.coller.tag, "0");
-        GameObject lajiObj2 = (GameObject)Instantiate(Resources.Load("laji2", typeof(GameObject)));
+        GameObject lajiObj = (GameObject)Instantiate(Resources.Load("laji2", typeof(GameObject)));
         GameObject canvasObj = GameObject.Find("Canvas");
-        lajiObj2.transform.SetParent(canvasObj.transform);
-        lajiObj2.transform.localPosition = Vector3.zero;
+        lajiObj.transform.SetParent(canvasObj.transform);
+        lajiObj.transform.localPosition = Vector3.zero;
         Destroy(this.transform.gameObject);
     }
 }
