@@ -386,8 +386,8 @@ public class DiaLogManager : MonoBehaviour
                 // The effect is parented to the object named "Canvas"; SetParent keeps its world
                 // position.
                 GameObject go = Instantiate(Resources.Load("moneyfly", typeof(GameObject))) as GameObject;
-                GameObject go1 = GameObject.Find("Canvas");
-                go.transform.SetParent(go1.transform);
+                GameObject canvas = GameObject.Find("Canvas");
+                go.transform.SetParent(canvas.transform);
                 showqidao(0, p);
             }
             else if (a >= 6 && a <= 7)
@@ -411,8 +411,8 @@ public class DiaLogManager : MonoBehaviour
             {
                 Audio._instance.PlayAudio(21);
                 GameObject go = Instantiate(Resources.Load("moneyfly", typeof(GameObject))) as GameObject;
-                GameObject go1 = GameObject.Find("Canvas");
-                go.transform.SetParent(go1.transform);
+                GameObject canvas = GameObject.Find("Canvas");
+                go.transform.SetParent(canvas.transform);
                 showqidao(0, p);
             }
             else
@@ -432,8 +432,8 @@ public class DiaLogManager : MonoBehaviour
             {
                 Audio._instance.PlayAudio(21);
                 GameObject go = Instantiate(Resources.Load("moneyfly", typeof(GameObject))) as GameObject;
-                GameObject go1 = GameObject.Find("Canvas");
-                go.transform.SetParent(go1.transform);
+                GameObject canvas = GameObject.Find("Canvas");
+                go.transform.SetParent(canvas.transform);
                 showqidao(0, p);
             }
             else if (a >= 3 && a <= 6)
@@ -479,8 +479,8 @@ public class DiaLogManager : MonoBehaviour
             {
                 Audio._instance.PlayAudio(21);
                 GameObject go = Instantiate(Resources.Load("moneyfly", typeof(GameObject))) as GameObject;
-                GameObject go1 = GameObject.Find("Canvas");
-                go.transform.SetParent(go1.transform);
+                GameObject canvas = GameObject.Find("Canvas");
+                go.transform.SetParent(canvas.transform);
                 showqidao(0, p);
             }
             else if (a >= 4 && a <= 5)
@@ -503,8 +503,8 @@ public class DiaLogManager : MonoBehaviour
             {
                 Audio._instance.PlayAudio(21);
                 GameObject go = Instantiate(Resources.Load("moneyfly", typeof(GameObject))) as GameObject;
-                GameObject go1 = GameObject.Find("Canvas");
-                go.transform.SetParent(go1.transform);
+                GameObject canvas = GameObject.Find("Canvas");
+                go.transform.SetParent(canvas.transform);
                 showqidao(0, p);
             }
             else
@@ -525,8 +525,8 @@ public class DiaLogManager : MonoBehaviour
             {
                 Audio._instance.PlayAudio(21);
                 GameObject go = Instantiate(Resources.Load("moneyfly", typeof(GameObject))) as GameObject;
-                GameObject go1 = GameObject.Find("Canvas");
-                go.transform.SetParent(go1.transform);
+                GameObject canvas = GameObject.Find("Canvas");
+                go.transform.SetParent(canvas.transform);
                 showqidao(0, p);
             }
             else if (a > 3 && a <= 4)

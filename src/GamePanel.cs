@@ -20,8 +20,7 @@ public class GamePanel : MonoBehaviour {
 
     // Use this for initialization
     void Start () {
-        string playername= PlayerPrefs.GetString("playername");
-        pname.text = playername;
+        pname.text = PlayerPrefs.GetString("playername");
     }
 	
 	// Update is called once per frame
@@ -54,7 +53,7 @@ public class GamePanel : MonoBehaviour {
 
     void showhungry()
     {
-        int hpnums = playgame._instance.hungry / 10;
+        int hungrynums = playgame._instance.hungry / 10;
         // A value of 0 clears every pip. Any value from 1..9 still lights pip 0.
         if(playgame._instance.hungry == 0)
         {
@@ -66,7 +65,7 @@ public class GamePanel : MonoBehaviour {
         }
         for (int i = 0; i <= 9; i++)
         {
-            if (i <= hpnums)
+            if (i <= hungrynums)
             {
                 hungrynum.transform.GetChild(i).transform.GetChild(0).gameObject.SetActive(true);
             }
@@ -79,7 +78,7 @@ public class GamePanel : MonoBehaviour {
 
     void showwater()
     {
-        int hpnums = playgame._instance.water / 10;
+        int waternums = playgame._instance.water / 10;
         if (playgame._instance.water == 0)
         {
             for (int i = 0; i <= 9; i++)
@@ -90,7 +89,7 @@ public class GamePanel : MonoBehaviour {
         }
         for (int i = 0; i <= 9; i++)
         {
-            if (i <= hpnums)
+            if (i <= waternums)
             {
                 waternum.transform.GetChild(i).transform.GetChild(0).gameObject.SetActive(true);
             }
@@ -161,8 +160,8 @@ public class GamePanel : MonoBehaviour {
         Debug.Log("killer GamePanel createlaji1   ==========");
         // Spawned at the Canvas centre. The prefab needs at least four children.
         GameObject go = Instantiate(Resources.Load("laji1", typeof(GameObject))) as GameObject;
-        GameObject go1 = GameObject.Find("Canvas");
-        go.transform.SetParent(go1.transform);
+        GameObject canvas = GameObject.Find("Canvas");
+        go.transform.SetParent(canvas.transform);
         go.transform.localPosition = Vector3.zero;
         GameObject laji = go.transform.GetChild(3).gameObject;
     }
@@ -172,8 +171,8 @@ public class GamePanel : MonoBehaviour {
         Debug.Log("killer GamePanel createlaji2   ==========");
 
         GameObject go = Instantiate(Resources.Load("laji2", typeof(GameObject))) as GameObject;
-        GameObject go1 = GameObject.Find("Canvas");
-        go.transform.SetParent(go1.transform);
+        GameObject canvas = GameObject.Find("Canvas");
+        go.transform.SetParent(canvas.transform);
         go.transform.localPosition = Vector3.zero;
         GameObject laji = go.transform.GetChild(3).gameObject;
     }
