@@ -16,13 +16,13 @@ public class meirjiangli : MonoBehaviour
     {
         // The date is built as yyyyMMdd digits, e.g. 2021, 03, 09 becomes 20210309, to compare
         // with the stored "today".
-        string[] a = DateTime.Now.ToString("yyyy:MM:dd", System.Globalization.CultureInfo.InvariantCulture).Split(':');
-        string b = a[0] + a[1] + a[2];
+        string[] datestr = DateTime.Now.ToString("yyyy:MM:dd", System.Globalization.CultureInfo.InvariantCulture).Split(':');
+        string today = datestr[0] + datestr[1] + datestr[2];
 
-        print("当前日期" + b);
+        print("当前日期" + today);
         // On a new day the claimed flag is reset. Nothing in this file stores "today", so the
         // comparison depends on it being written elsewhere.
-        if (PlayerPrefs.GetInt("today") != int.Parse(b))
+        if (PlayerPrefs.GetInt("today") != int.Parse(today))
         {
             lingqu.SetActive(true);
             mingr.SetActive(false);
