@@ -104,10 +104,10 @@ public class UIData : MonoBehaviour
     {
         // Each date seen is appended to "AllDay" with a "/" separator. The stored string grows by
         // one entry per new day and is never trimmed.
-        if (!PlayerPrefs.GetString("AllDay").Contains(DateTime.Now.ToLongDateString().ToString()))
+        if (!PlayerPrefs.GetString("AllDay").Contains(DateTime.Now.ToLongDateString()))
         {
-            string alldat = PlayerPrefs.GetString("AllDay");
-            PlayerPrefs.SetString("AllDay", alldat + "/" + DateTime.Now.ToLongDateString().ToString());
+            string allday = PlayerPrefs.GetString("AllDay");
+            PlayerPrefs.SetString("AllDay", allday + "/" + DateTime.Now.ToLongDateString());
             return true;
         }
         return false;
@@ -125,18 +125,18 @@ public class UIData : MonoBehaviour
         // Application.Quit directly.
         if (Input.GetKeyDown(KeyCode.Escape))//这是写在Update函数下的
         {
-            AndroidJavaClass jo111 = new AndroidJavaClass("org.roid.sharp.ILBridge");
-            AndroidJavaClass jc111 = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject TTActivity111 = jc111.GetStatic<AndroidJavaObject>("currentActivity");            
-            jo111.CallStatic("exit", TTActivity111);
+            AndroidJavaClass bridge = new AndroidJavaClass("org.roid.sharp.ILBridge");
+            AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            AndroidJavaObject activity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");            
+            bridge.CallStatic("exit", activity);
         }
     }
 
-    public bool Probability(int id)
+    public bool Probability(int percent)
     {
-      // Range(1, 101) returns 1 to 100, so id 30 gives true 29% of the time. Zero or below never
-      // returns true, and 101 or above always does.
-      return UnityEngine.Random.Range(1, 101) < id;
+      // Range(1, 101) returns 1 to 100, so percent 30 gives true 29% of the time. Zero or below
+      // never returns true, and 101 or above always does.
+      return UnityEngine.Random.Range(1, 101) < percent;
     }
 
     public void viewsuccess()
