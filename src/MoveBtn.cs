@@ -50,7 +50,7 @@ public class MoveBtn : MonoBehaviour,IBeginDragHandler,IDragHandler, IEndDragHan
     {
         // The drag centre is captured once in screen space, so the stick must not move after Start
         // or drags are measured from the old spot.
-        moveBackPos = transform.parent.transform.position;
+        moveBackPos = transform.parent.position;
         transform.localPosition = Vector3.zero;
     }
 
@@ -181,13 +181,13 @@ public class MoveBtn : MonoBehaviour,IBeginDragHandler,IDragHandler, IEndDragHan
 
 
         // 获取相机正方向的z 和x 乘以 输入系统的数值
-        Vector3 dirction = new Vector3(transform.localPosition.x, 0, transform.localPosition.y);
+        Vector3 direction = new Vector3(transform.localPosition.x, 0, transform.localPosition.y);
 
         // The knob's new offset is turned into camera space and flattened, so "up" walks away
         // from the camera; an exactly centred knob gives a zero vector for LookRotation.
-        dirction = Camera.main.transform.TransformDirection(dirction);
-        dirction.y = 0;
-        player.transform.rotation = Quaternion.LookRotation(dirction);
+        direction = Camera.main.transform.TransformDirection(direction);
+        direction.y = 0;
+        player.transform.rotation = Quaternion.LookRotation(direction);
 
         // Up to 150 px walks; beyond it runs unless bag weight is over 100, which forces walking.
         // The weight is parsed from UI text, so that text must stay a plain integer.
