@@ -41,8 +41,8 @@ public class shijiao : MonoBehaviour, IPointerDownHandler
             Quaternion rotation = transform.rotation;
             // eulerAngles.x runs 0 to 360, so a slight upward tilt reads near 350 and falls
             // outside 10-60.
-            float num = transform.eulerAngles.x;
-            if (num < 10 || num > 60)
+            float pitch = transform.eulerAngles.x;
+            if (pitch < 10 || pitch > 60)
             {
                 //摄像机那不动
                 transform.position = vector;

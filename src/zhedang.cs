@@ -53,9 +53,9 @@ public class zhedang :MonoBehaviour,IPointerClickHandler
 
 
             //拿到名字
-            int num = transform.parent.GetComponent<lajiGrid>().id;
-            print("物品=" + num);
-            bag._instance.GetId(num, 1);
+            int id = transform.parent.GetComponent<lajiGrid>().id;
+            print("物品=" + id);
+            bag._instance.GetId(id, 1);
 
 
         }
