@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using Object = UnityEngine.Object;
 
 public class shopitem : MonoBehaviour
 {
@@ -37,12 +36,12 @@ public class shopitem : MonoBehaviour
     public void buy()
     {
         // Unit price times quantity, both parsed from the labels, e.g. 15 × 3 = 45.
-        int currentntotal = int.Parse(itemmoney.text) * int.Parse(itemnum.text);
+        int total = int.Parse(itemmoney.text) * int.Parse(itemnum.text);
         int money = PlayerPrefs.GetInt("money", 0);
-        if (currentntotal <= money)
+        if (total <= money)
         {
             Audio._instance.PlayAudio(20);
-            playgame._instance.addmoney(-currentntotal);
+            playgame._instance.addmoney(-total);
             // The item GameObject's name must be the numeric item id.
             int id = int.Parse(item.name);
             bag._instance.GetId(id, int.Parse(itemnum.text));
