@@ -65,13 +65,9 @@ public class readjson : MonoBehaviour
     {
 
 
-        string JsonPath1 = "data1";//Json文件存储路径  
-        string JsonPath2 = "data2";//Json文件存储路径  
-        string JsonPath3 = "data3";//Json文件存储路径  
-
-        TextAsset textAs = Resources.Load<TextAsset>(JsonPath1);
-        TextAsset textAs2 = Resources.Load<TextAsset>(JsonPath2);
-        TextAsset textAs3 = Resources.Load<TextAsset>(JsonPath3);
+        TextAsset textAs = Resources.Load<TextAsset>("data1");
+        TextAsset textAs2 = Resources.Load<TextAsset>("data2");
+        TextAsset textAs3 = Resources.Load<TextAsset>("data3");
 
 
         dayrangeMessagetemp1 = JsonUtility.FromJson<DayRangeMessage>(textAs.text);
