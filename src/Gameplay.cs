@@ -100,7 +100,7 @@ public class Gameplay : MonoBehaviour {
 		// up by name and a spawned level can supply it.
 		playerPosition = GameObject.Find ("PlayerPosition").transform;
 	 
-		player.transform.position = playerPosition.transform.position;
+		player.transform.position = playerPosition.position;
 	}
 
 	void Start () {
