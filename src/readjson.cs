@@ -33,9 +33,10 @@ public class readjson : MonoBehaviour
 
         // Slot 1 comes from the snapshot that jsonsave writes, when there is one, else from
         // Resources; slots 2 and 3 come from Resources while the data folder has no such file.
-        if (File.Exists(Application.persistentDataPath + "/data1.Json"))
+        string snapshot = Application.persistentDataPath + "/data1.Json";
+        if (File.Exists(snapshot))
         {
-            StreamReader reader1 = new StreamReader(Application.persistentDataPath + "/data1.Json");
+            StreamReader reader1 = new StreamReader(snapshot);
             dayrangeMessagetemp1 = JsonUtility.FromJson<DayRangeMessage>(reader1.ReadToEnd());
             reader1.Close();
             reader1.Dispose();
