@@ -12,7 +12,8 @@ public class Audio : MonoBehaviour
 
     void Awake()
     {
-        // Only the first instance is kept, as UIData does.
+        // Only the first instance becomes _instance and is kept across scenes; later copies stay
+        // idle in their scene.
         if (_instance == null)
         {
             DontDestroyOnLoad(this.gameObject);
